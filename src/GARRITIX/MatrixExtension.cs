@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace GARRITIX
+{
+	public static class MatrixExtension
+	{
+		
+		/// <summary>
+		/// Row lengths of the upper 3x3; a diagonal matrix (2,3,4) gives (2,3,4).
+		/// </summary>
+		public static Vector3 GetScale(this Matrix4x4 mat)
+		{
+			return new Vector3(Vector3.Magnitude(new Vector3(mat.m00, mat.m01, mat.m02)),
+				Vector3.Magnitude(new Vector3(mat.m10, mat.m11, mat.m12)),
+				Vector3.Magnitude(new Vector3(mat.m20, mat.m21, mat.m22)));
+		}
+		
+		/// <summary>
+		/// Upper 3x3 only; negative means mirroring, e.g. scale (-1,1,1) gives -1.
+		/// </summary>
+		public static float GetDeterminant (this Matrix4x4 mat)
+		{
+			return	mat.m00 * mat.m11 * mat.m22 +
+					mat.m01 * mat.m12 * mat.m20 +
+					mat.m02 * mat.m10 * mat.m21 -
+					mat.m02 * mat.m11 * mat.m20 -
+					mat.m01 * mat.m10 * mat.m22 -
+					mat.m00 * mat.m12 * mat.m21;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SocialAchievements : MonoBehaviour {
+    void OnEnable()
+    {
+    }
+    void OnDisable()
+    {
+    }
+}
