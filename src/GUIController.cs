@@ -24,6 +24,7 @@ public class GUIController : MonoBehaviour
 
     private void RaceOver()
     {
+        MissionComplete();
     }
 
     public void SetTimer(float outTime)

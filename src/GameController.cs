@@ -313,6 +313,7 @@ public class GameController : MonoBehaviour
      //设置玩家车辆
     public void SetPlayerCar(Transform car)
     {
+        this.playerCar = car.gameObject;
 
     }
 

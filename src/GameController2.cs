@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using UnityEngine.UI;
-using EasyRoads3Dv3;
 
 /// <summary>
 /// Scene-wide singleton that spawns the on-foot player and the chosen car, then switches camera,

@@ -21,7 +21,7 @@ public class SocialInstance : SocialBehaviour {
     // Use this for initialization
     void Start()
     {
-        if (AdsManager.Instance && AdsManager.Instance.market == MarketStore.GooglePlay)
+        if (AdsManager.Instance && AdsManager.Instance.market == Market.GooglePlay)
         {
             Init();
         }

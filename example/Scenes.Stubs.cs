@@ -1,0 +1,9 @@
+namespace Example
+{
+    static partial class Scenes
+    {
+        public static void Hunt() { }
+        public static void Level() { }
+        public static void Race() { }
+    }
+}
