@@ -7,7 +7,7 @@ namespace Example
 {
     static partial class Scenes
     {
-        public static readonly int[] CarPrices = { 0, 5000, 20000 };
+        public static readonly int[] CarPrices = { 0, 1000, 20000 };
 
         /// <summary>The garage: three cars to browse, buy, select and paint, its dialogs and the shop.</summary>
         public static void Garage()

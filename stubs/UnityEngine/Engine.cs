@@ -283,12 +283,10 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.timeSinceLevelLoad += Time.deltaTime;
-            for (var toStart = Running().Where(b => !b.started).ToList(); toStart.Count > 0; toStart = Running().Where(b => !b.started).ToList())
-                foreach (var b in toStart)
-                    if (!b.started && !b.destroyed) { b.started = true; Call(b, "Start"); }
+            Starts();
             Each("FixedUpdate");
             Each("Update");
-            foreach (var i in invokes.Where(i => i.at <= Time.time).ToList())
+            foreach (var i in invokes.Where(i => i.at <= Time.time + 1e-4f).ToList())
             {
                 invokes.Remove(i);
                 if (i.owner) Call(i.owner, i.method);
@@ -297,7 +295,7 @@ namespace UnityEngine
             {
                 if (co.done || co.steppedFrame == frame || !coroutines.Contains(co)) continue;
                 if (!co.owner || !co.owner.gameObject.activeInHierarchy) { coroutines.Remove(co); continue; }
-                if (co.waitUntil > Time.time || (co.waitFor != null && !co.waitFor.done)) continue;
+                if (co.waitUntil > Time.time + 1e-4f || (co.waitFor != null && !co.waitFor.done)) continue;
                 Step(co);
             }
             Each("LateUpdate");
@@ -311,6 +309,15 @@ namespace UnityEngine
                 pendingScene = -1;
                 LoadScene(index);
             }
+            Starts();
+        }
+
+        /// <summary>Start, once, for what became active; the next frame's start, done before any input.</summary>
+        static void Starts()
+        {
+            for (var toStart = Running().Where(b => !b.started).ToList(); toStart.Count > 0; toStart = Running().Where(b => !b.started).ToList())
+                foreach (var b in toStart)
+                    if (!b.started && !b.destroyed) { b.started = true; Call(b, "Start"); }
         }
 
         public static void PressKey(KeyCode key) => keysDown.Add(key);
