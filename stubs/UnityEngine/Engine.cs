@@ -49,9 +49,9 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Live() => all.Where(g => !g.destroyed);
 
-        /// <summary>An object of the loaded scene by name, an active one first.</summary>
+        /// <summary>An object of the loaded scene by name: an active one first, then the newest.</summary>
         public static GameObject FindAny(string name) =>
-            Live().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+            Live().Where(g => g.name == name).Reverse().OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
 
         internal static void RequestLoad(int index)
         {
