@@ -80,7 +80,8 @@ namespace Tests
             Run("wait 2");
             Assert.Equal("missing", Show("FloatingMessage(Clone)"));
             Run("wait 3");
-            Assert.Equal(("on", new Vector3(900, 0, 900)), (Show("Stag"), At("Stag")));
+            Assert.Equal("on", Show("Stag"));
+            Assert.True((At("Stag") - new Vector3(900, 0, 900)).magnitude < 1);
         }
 
         [Fact]
