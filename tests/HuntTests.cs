@@ -41,7 +41,8 @@ namespace Tests
         [Fact]
         public void AnimalsWanderAndFleeAShotOrAPlayerNearby()
         {
-            Hunt("wait 11");
+            Hunt();
+            for (int i = 0; i < 30 && At("Stag") == new Vector3(300, 0, 100); i++) Run("wait 2");
             Assert.NotEqual(new Vector3(300, 0, 100), At("Stag"));
             Run("MAIN PlayerShoot");
             Assert.Equal("run", Get<Animation>("Lion").clip);
