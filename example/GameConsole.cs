@@ -36,7 +36,7 @@ namespace Example
             }
             catch (Exception e)
             {
-                Console.WriteLine("Error: " + e.Message);
+                Console.WriteLine("Error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
             }
         }
 
