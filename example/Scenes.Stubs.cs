@@ -1,7 +1,0 @@
-namespace Example
-{
-    static partial class Scenes
-    {
-        public static void Race() { }
-    }
-}
