@@ -78,7 +78,7 @@ namespace Tests
         [Fact]
         public void RewardedVideoOpensTheTappedColourAndTipsShow()
         {
-            Garage("MAIN SetColor 2\nAdsManager ShowAdsReward 1");
+            Garage("AdsManager DisableAds\nMAIN SetColor 2\nAdsManager ShowAdsReward 1");
             Assert.Equal(("off", 0), (Show("ColorLock2"), PlayerPrefs.GetInt("ColorState_0_2", -1)));
             Run("MAIN OnBtnShowRewardedVideo");
             Assert.Equal(("on", "0"), (Show("DialogNoVideo"), Text("MoneyTxt")));

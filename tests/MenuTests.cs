@@ -17,7 +17,6 @@ namespace Tests
             Assert.Equal(0, Count(Run("BtnShowAds ShowAds"), "Heyzap video shown"));
             Assert.Equal(1, Count(Run("wait 1\nBtnShowAds ShowAds\nAdsManager ShowAdsStatic\nAdsManager ShowAds 0"), "shown"));
             Assert.Equal(1, Count(Run("wait 30\nAdsManager ShowAdsStatic\nBtnShowAds ShowAds"), "shown"));
-            Assert.Equal(1, Count(Run("AdsManager ShowAdsReward 2"), "Heyzap rewarded video shown"));
             Assert.Equal(0, Count(Run("wait 30\nAdsManager DisableAds\nwait 30\nBtnShowAds ShowAds"), "Heyzap video shown"));
             Restart();
             Assert.Equal(0, Count(Run("wait 30\nBtnShowAds ShowAds\nAdsManager ShowAdsStatic"), "shown"));

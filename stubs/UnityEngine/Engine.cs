@@ -106,7 +106,7 @@ namespace UnityEngine
             foreach (var t in root.transform.SelfAndDescendants().ToList())
             {
                 var g = t.gameObject;
-                if (g != root && !g.active) continue;
+                if (!ActiveBelow(t, root.transform)) continue;
                 if (nowActive) Wake(g);
                 else
                 {
@@ -116,6 +116,8 @@ namespace UnityEngine
                 }
             }
         }
+
+        static bool ActiveBelow(Transform t, Transform root) => t == root || (t.gameObject.active && ActiveBelow(t.parent, root));
 
         internal static void DestroyNow(Object o)
         {
