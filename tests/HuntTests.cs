@@ -55,7 +55,9 @@ namespace Tests
         {
             Hunt("move Lion 100 0 101\nwait 0.3");
             Assert.Equal("off", Show("DamagedGui"));
-            Run("key Q\nmove Lion 98 0 101\nwait 0.3");
+            Run("key Q\nmove Lion 98 0 110\nwait 0.2");
+            Assert.Equal(("run", new Vector3(98, 0, 100), "off"), (Get<Animation>("Lion").clip, Get<Enemy2>("Lion").targetPosition, Show("DamagedGui")));
+            Run("move Lion 98 0 101\nwait 0.3");
             Assert.Equal(("on", "off", "off"), (Show("DamagedGui"), Show("GunModel"), Show("GameOverGui")));
             Run("wait 2.1");
             Assert.Equal(0f, Time.timeScale);

@@ -16,7 +16,7 @@ namespace UnityEngine
         public static float timeSinceLevelLoad { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Q, E, R, Space, Return }
+    public enum KeyCode { None, Escape, Q, E, R }
 
     public static class Input
     {
