@@ -31,10 +31,11 @@ namespace Example
             });
             timer.GetComponent<Timer>().guiController = controller.GetComponent<GUIController>();
 
-            Obj("Finish").Add<FinishTrigger>(f => f.checkpoint = new bool[3]);
-            foreach (int i in Enumerable.Range(0, 3)) Obj("Checkpoint" + i).Add<CheckpointTrigger>(c => c.id = i);
+            Obj("Finish").Add<FinishTrigger>(f => f.checkpoint = new bool[3]).gameObject.Add<BoxCollider>(c => c.isTrigger = true);
+            foreach (int i in Enumerable.Range(0, 3)) Obj("Checkpoint" + i).Add<CheckpointTrigger>(c => c.id = i).gameObject.Add<BoxCollider>(c => c.isTrigger = true);
             var car = Obj("Car", tag: "Player");
             car.Add<Rigidbody>(r => r.isKinematic = true);
+            car.Add<BoxCollider>();
             Obj("CarCollider", car, "CarCollider").Add<BoxCollider>();
 
             var main = Obj("MAIN");

@@ -61,7 +61,7 @@ namespace Tests
         [Fact]
         public void CheckpointCubesPayTheTableOverTwoLapsThenPause()
         {
-            Level("touch MAIN Cube0\ntouch Car0 Cube0");
+            Level("touch Cube1 Cube0\ntouch Car0 Cube0");
             Assert.Equal(("100", "off", "+100"), (Money, Show("Cube0"), Get<Text>("FloatingMessage(Clone)").text));
             Run("touch Car0 Cube1\ntouch Car0 Cube2\nwait 2.4");
             Assert.Equal(("550", "off"), (Money, Show("Cube0")));

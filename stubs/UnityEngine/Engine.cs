@@ -331,7 +331,7 @@ namespace UnityEngine
             string message = meet ? "OnTriggerEnter" : "OnTriggerExit";
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
-                var collider = other.GetComponent<Collider>();
+                var collider = other.GetComponent<Collider>() ?? throw new ArgumentException(other.name + " has no collider");
                 foreach (var c in self.components.OfType<MonoBehaviour>().ToList())
                     if (c.enabled && self.activeInHierarchy) Invoke(c, message, collider, true);
             }
