@@ -13,9 +13,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal float waitUntil;
-        internal Coroutine waitFor;
         internal int steppedFrame = -1;
-        internal bool done;
     }
 
     public static class Engine
@@ -144,7 +142,7 @@ namespace UnityEngine
             invokes.RemoveAll(i => !i.owner);
         }
 
-        internal static T Clone<T>(T original, Transform parent) where T : Object
+        internal static T Clone<T>(T original) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             var map = new Dictionary<Object, Object>();
@@ -160,7 +158,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(Transform from, Dictionary<Object, Object> map)
         {
-            var g = new GameObject(from.name) { tag = from.gameObject.tag, active = from.gameObject.active, layer = from.gameObject.layer };
+            var g = new GameObject(from.name) { tag = from.gameObject.tag, active = from.gameObject.active };
             if (from is RectTransform) g.AddComponent<RectTransform>();
             g.transform.localPosition = from.localPosition;
             g.transform.localRotation = from.localRotation;
@@ -248,7 +246,6 @@ namespace UnityEngine
         static void Step(Coroutine co)
         {
             co.steppedFrame = frame;
-            co.waitFor = null;
             while (co.stack.Count > 0)
             {
                 var top = co.stack.Peek();
@@ -260,12 +257,10 @@ namespace UnityEngine
                 {
                     case WaitForSeconds w: co.waitUntil = Time.time + w.seconds; return;
                     case IEnumerator nested: co.stack.Push(nested); continue;
-                    case Coroutine other: co.waitFor = other; return;
                     case WWW _: continue;
                     default: return;
                 }
             }
-            co.done = true;
             coroutines.Remove(co);
         }
 
@@ -295,9 +290,9 @@ namespace UnityEngine
             }
             foreach (var co in coroutines.ToList())
             {
-                if (co.done || co.steppedFrame == frame || !coroutines.Contains(co)) continue;
+                if (co.steppedFrame == frame || !coroutines.Contains(co)) continue;
                 if (!co.owner || !co.owner.gameObject.activeInHierarchy) { coroutines.Remove(co); continue; }
-                if (co.waitUntil > Time.time + 1e-4f || (co.waitFor != null && !co.waitFor.done)) continue;
+                if (co.waitUntil > Time.time + 1e-4f) continue;
                 Step(co);
             }
             Each("LateUpdate");

@@ -92,9 +92,7 @@ namespace UnityEngine
         public static Object Load(string path) => null;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -105,7 +103,6 @@ namespace UnityEngine
     {
         public WWW(string url) { error = "Cannot resolve destination host: " + url; }
         public string error { get; }
-        public bool isDone => true;
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute(float height = 8) { } }
