@@ -19,7 +19,7 @@ namespace UnityEngine
     public class AndroidJavaObject
     {
         internal readonly object target;
-        readonly Type type;
+        private protected readonly Type type;
 
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -58,8 +58,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly Type bound;
-        public AndroidJavaClass(string className) : base(Android.Bridge.Bind(className), null) { bound = Android.Bridge.Bind(className); }
-        public T GetStatic<T>(string fieldName) => Convert<T>(bound.GetProperty(fieldName)?.GetValue(null) ?? bound.GetField(fieldName)?.GetValue(null));
+        public AndroidJavaClass(string className) : base(Android.Bridge.Bind(className), null) { }
+        public T GetStatic<T>(string fieldName) => Convert<T>(type.GetProperty(fieldName)?.GetValue(null) ?? type.GetField(fieldName)?.GetValue(null));
     }
 }

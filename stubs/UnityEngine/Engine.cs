@@ -82,20 +82,19 @@ namespace UnityEngine
             foreach (var c in g.components.ToList())
             {
                 if (g.destroyed || !g.activeInHierarchy) return;
-                if (c.destroyed) continue;
-                if (!c.awoken) { c.awoken = true; Call(c, "Awake"); }
-                if (c is Behaviour b && b.enabled && !c.destroyed) Call(c, "OnEnable");
+                if (!c.destroyed) WakeComponent(c);
             }
+        }
+
+        static void WakeComponent(Component c)
+        {
+            if (!c.awoken) { c.awoken = true; Call(c, "Awake"); }
+            if (c is Behaviour b && b.enabled && !c.destroyed) Call(c, "OnEnable");
         }
 
         internal static void Added(Component c)
         {
-            if (!loading && c.gameObject.activeInHierarchy)
-            {
-                c.awoken = true;
-                Call(c, "Awake");
-                if (c is Behaviour b && b.enabled) Call(c, "OnEnable");
-            }
+            if (!loading && c.gameObject.activeInHierarchy) WakeComponent(c);
         }
 
         internal static void ActivationChanged(GameObject root, bool nowActive)
