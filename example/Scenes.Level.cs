@@ -15,6 +15,7 @@ namespace Example
             car.Add<BoxCollider>();
             car.Add<RCC_CarControllerV3>();
             var body = Part("Body" + n, car, Color.white);
+            Obj("CarEntrancePoint" + n, car, "CarEntrance", position: new Vector3(-2, 0, 0));
             car.Add<CarSettingsLevel>(s => { s.carId = n; s.colorableParts = new[] { body.transform }; });
             car.Add<DamageParts>(d => d.deformMeshesList = new[] { body, Part("Bumper" + n, car, Color.white) }.Select(p => p.GetComponent<MeshFilter>()).ToList());
             GameObject Light(string name) => Part(name + n, car, Color.white);
@@ -44,13 +45,12 @@ namespace Example
         /// <summary>The free ride: the selected car at StartPoint, checkpoint cubes, lights, tachometer.</summary>
         public static void Level()
         {
+            var list = Obj("GameCarList"); // wakes before MAIN: GameController takes the selected car's entrance
             var main = Obj("MAIN", tag: "MAIN");
             var gui = Obj("LevelCanvas");
             GameObject Ui(string name, bool active = true) => Obj(name, gui, active: active);
             var buttons = new[] { "BtnLeftLight", "BtnRightLight", "BtnEmergencyLight", "BtnFrontLight" }.Select(b => Ui(b).Add<Image>()).ToArray();
             var fpsGui = Ui("FpsGui", false);
-            Obj("CarEntrancePoint", Obj("EntranceHolder"), "CarEntrance", position: new Vector3(-2, 0, 0));
-            var list = Obj("GameCarList");
             foreach (int n in Enumerable.Range(0, CarPrices.Length)) LevelCar(n, list, buttons);
             list.Add<GameCarList>();
             Obj("StartPoint", position: new Vector3(10, 0, 20));

@@ -85,6 +85,8 @@ namespace Tests
             Run("wait 3");
             Assert.Equal("on", Show("Stag"));
             Assert.True((At("Stag") - new Vector3(900, 0, 900)).magnitude < 1);
+            Run("Stag ApplyDamage 100 0,0,0\ntouch " + Player + " Stag");
+            Assert.True(Get<UnityEngine.UI.Text>("FloatingMessage(Clone)").color.a > 0.9f);
         }
 
         [Fact]

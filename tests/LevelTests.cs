@@ -19,7 +19,7 @@ namespace Tests
             Assert.Equal(new Vector3(10, 0, 20), Engine.FindAny("Car1").transform.position);
             Assert.Same(Engine.FindAny("Car1"), Get<GameController>("MAIN").playerCar);
             Assert.Equal(new Color(0, 0, 1), Get<Renderer>("Body1").material.GetColor("_Color"));
-            Assert.Equal(("off", new Vector3(-2, 0, 0)), (Show("PlayerFPS(Clone)"), Engine.FindAny("PlayerFPS(Clone)").transform.position));
+            Assert.Equal(("off", new Vector3(8, 0, 20)), (Show("PlayerFPS(Clone)"), Engine.FindAny("PlayerFPS(Clone)").transform.position));
         }
 
         [Fact]
@@ -49,8 +49,9 @@ namespace Tests
         [Fact]
         public void LeavingAndEnteringTheCarSwitchesMusicAndControl()
         {
-            Level("wait 1\nkey Q");
+            Level("wait 1\nmove Car0 50 0 50\nkey Q");
             var car = Get<RCC_CarControllerV3>("Car0");
+            Assert.Equal(new Vector3(48, 0, 50), Engine.FindAny("PlayerFPS(Clone)").transform.position);
             Assert.Equal(("on", "off", "on", "off"), (Show("PlayerFPS(Clone)"), Show("CarCamera"), Show("FpsGui"), Show("CarGui")));
             Assert.False(car.canControl || car.engineRunning || Get<AudioSource>("NatureSound").mute);
             Run("key E");

@@ -92,6 +92,9 @@ namespace Tests
             var m = new Matrix4x4 { m00 = -2, m11 = 3, m22 = 4, m33 = 1 };
             Assert.Equal(new Vector3(2, 3, 4), m.GetScale());
             Assert.Equal(-24f, m.GetDeterminant());
+            // rows (2,-1,3) (1,4,-2) (5,2,1): 2*(4+4) + 1*(1+10) + 3*(2-20) = -27
+            m = new Matrix4x4 { m00 = 2, m01 = -1, m02 = 3, m10 = 1, m11 = 4, m12 = -2, m20 = 5, m21 = 2, m22 = 1, m33 = 1 };
+            Assert.Equal(-27f, m.GetDeterminant());
         }
     }
 }

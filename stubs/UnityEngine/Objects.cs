@@ -74,8 +74,11 @@ namespace UnityEngine
         {
             if (typeof(T) == typeof(RectTransform) && !(transform is RectTransform))
             {
-                var rect = new RectTransform { gameObject = this };
-                components[components.IndexOf(transform)] = rect;
+                Transform old = transform;
+                var rect = new RectTransform { gameObject = this, parentT = old.parentT, localPosition = old.localPosition, localRotation = old.localRotation, localScale = old.localScale };
+                if (old.parentT) old.parentT.children[old.parentT.children.IndexOf(old)] = rect;
+                foreach (Transform child in old.children) { child.parentT = rect; rect.children.Add(child); }
+                components[components.IndexOf(old)] = rect;
                 transform = rect;
                 return rect as T;
             }
