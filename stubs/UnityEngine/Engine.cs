@@ -216,9 +216,9 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Debug.LogError(e.InnerException); return null; }
         }
 
-        internal static void Call(Component c, string name)
+        internal static void Call(Component c, string name, object arg = null, bool withArg = false)
         {
-            if (Invoke(c, name, null, false) is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
+            if (Invoke(c, name, arg, withArg) is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
         }
 
         internal static void SendMessage(GameObject g, string name, object arg)
@@ -228,7 +228,7 @@ namespace UnityEngine
                 foreach (var c in g.components.ToList().Where(c => HasMethod(c, name)))
                 {
                     received = true;
-                    if (Invoke(c, name, arg, true) is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
+                    Call(c, name, arg, true);
                 }
             if (!received) Debug.LogError("SendMessage " + name + " has no receiver!");
         }
