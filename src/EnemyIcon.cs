@@ -132,6 +132,14 @@ public class EnemyIcon : MonoBehaviour
                 m_transformIndicatorFar.LookAt(playerIndicatorTransform);
             }
         }
+        else
+        {
+            if (indicatorFar)
+            {
+                m_transformIndicatorFar.gameObject.SetActive(false);
+            }
+            m_transformIndicatorNear.gameObject.SetActive(false);
+        }
 
 
         counter = 0;

@@ -20,10 +20,12 @@ public class GUIController2 : MonoBehaviour
     public Text score;
 
     private Text moneyTxt;
+    private Color moneyColor;
 
     private void Awake()
     {
         moneyTxt = money.GetComponent<Text>();
+        moneyColor = moneyTxt.color;
     }
 
     // pause
@@ -72,7 +74,7 @@ public class GUIController2 : MonoBehaviour
 
     IEnumerator ChangeColor(Color clr)
     {
-        Color clrOld = moneyTxt.color;
+        Color clrOld = moneyColor;
         moneyTxt.color = clr;
         yield return new WaitForSeconds(1.0f);
         moneyTxt.color = clrOld;

@@ -19,7 +19,7 @@ public class GameController : MonoBehaviour
     private GameObject playerFirstPerson; //玩家第一人称
     private Transform spawnPoint;       //生成点
     private GUIController2 guiCtrl;   //GUIController2
-    private GameObject[] enemies;   //敌人
+    private GameObject[] enemies = new GameObject[0];   //敌人
     private string previewSceneName = "preview";    //预览场景 名字
     private string menuSceneName = "menu";      //菜单场景 名字
 

@@ -52,6 +52,7 @@ public class GameController2 : MonoBehaviour
   if (Instance)
   {
    DestroyImmediate(gameObject);
+   return;
   }
   else
   {

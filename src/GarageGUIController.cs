@@ -22,6 +22,12 @@ public class GarageGUIController : MonoBehaviour
     public GameObject colorPanel;
 
     private string prefacePrice = "价格 : ";
+    private Color moneyColor;
+
+    private void Awake()
+    {
+        moneyColor = moneyTxt.color;
+    }
 
     public void CarLocked(bool locked)
     {
@@ -78,7 +84,7 @@ public class GarageGUIController : MonoBehaviour
 
     private IEnumerator ChangeColor(Color clr)
     {
-        var tmpColor = moneyTxt.color;
+        var tmpColor = moneyColor;
         moneyTxt.color = clr;
         yield return new WaitForSeconds(1f);
         moneyTxt.color = tmpColor;

@@ -26,6 +26,7 @@ public class Timer : MonoBehaviour
 
 	public void InitRaceTime(float time) {
 		startTimer = false;
+		isSaveTime = false;
 		msgSend = false;
 		this.timeToWin = time;
 		GetComponent<GUIText>().text = "Time: " + timeToWin.ToString("0.00");

@@ -92,8 +92,10 @@ namespace Tests
         [Fact]
         public void TheMapFollowsTheCarOrThePlayerAndShowsAFarCarOnItsRange()
         {
-            Hunt("move Car0(Clone) 100 0 100");
+            Hunt("move Car0(Clone) 100 0 100\nwait 1.1");
             Assert.Equal(new Vector3(100, 300, 100), At("CarMarkerNear"));
+            // the stag 200 away shows far, the lion beyond maxDistance shows neither
+            Assert.Equal(("on", "off"), (Show("AnimalIconFar(Clone)"), Show("AnimalIconNear(Clone)")));
             Assert.Equal((new Vector3(100, 600, 100), new Vector3(100, 20, 100)), (At("MapCamera"), At("CarArrow")));
             Run("key Q\nmove " + Player + " 200 0 200\nwait 0.1");
             Assert.Equal(("on", "on", "off"), (Show("PlayerMarker"), Show("CarMarkerFar"), Show("CarMarkerNear")));

@@ -25,6 +25,8 @@ namespace Tests
             Assert.Equal("on", Show("LabelYouWin"));
             Run("wait 0.1");
             Assert.Equal(("off", "off", "off", saved), (Show("LabelYouWin"), Show("Timer"), Show("MissionStatus"), Text("Timer")));
+            Run("GUIController SetTimer 1\nGUIController StartCountdown\nwait 4.6");
+            Assert.Equal(("Time is out ", "on"), (Text("Timer"), Show("MenuTimeIsOut")));
         }
 
         [Fact]
@@ -95,6 +97,9 @@ namespace Tests
             // rows (2,-1,3) (1,4,-2) (5,2,1): 2*(4+4) + 1*(1+10) + 3*(2-20) = -27
             m = new Matrix4x4 { m00 = 2, m01 = -1, m02 = 3, m10 = 1, m11 = 4, m12 = -2, m20 = 5, m21 = 2, m22 = 1, m33 = 1 };
             Assert.Equal(-27f, m.GetDeterminant());
+            // scale (2,3,4) turned 90 degrees about z: the columns carry the scale
+            m = new Matrix4x4 { m01 = -3, m10 = 2, m22 = 4, m33 = 1 };
+            Assert.Equal(new Vector3(2, 3, 4), m.GetScale());
         }
     }
 }
