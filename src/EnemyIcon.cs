@@ -44,11 +44,11 @@ public class EnemyIcon : MonoBehaviour
         // Icons appear only after one second; until then Update returns early because
         // indicatorNear is still null.
         yield return new WaitForSeconds(1);
-        indicatorNear = Instantiate(iconPrefabNear, Vector3.zero, Quaternion.identity) as GameObject;
+        indicatorNear = Instantiate(iconPrefabNear, Vector3.zero, Quaternion.identity);
         m_transformIndicatorNear = indicatorNear.transform;
         if (iconPrefabFar)
         {
-            indicatorFar = Instantiate(iconPrefabFar, Vector3.zero, Quaternion.identity) as GameObject;
+            indicatorFar = Instantiate(iconPrefabFar, Vector3.zero, Quaternion.identity);
             m_transformIndicatorFar = indicatorFar.transform;
         }
 

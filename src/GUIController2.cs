@@ -74,15 +74,14 @@ public class GUIController2 : MonoBehaviour
 
     IEnumerator ChangeColor(Color clr)
     {
-        Color clrOld = moneyColor;
         moneyTxt.color = clr;
         yield return new WaitForSeconds(1.0f);
-        moneyTxt.color = clrOld;
+        moneyTxt.color = moneyColor;
     }
 
     public void ShowFloatingMessage(string msg)
     {
-        GameObject go = Instantiate(floatingMessages, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject go = Instantiate(floatingMessages, Vector3.zero, Quaternion.identity);
         go.transform.SetParent(messagesGUI.transform, false);
         go.GetComponent<Text>().text = msg;
     }

@@ -52,7 +52,7 @@ public class GameController : MonoBehaviour
             this.carEntrance = spawnPoint.GetComponent<CarEntrance>();
         }
 
-        this.playerFirstPerson = GameObject.Instantiate(playerFirstPersonPrefab, spawnPoint.position, spawnPoint.parent.rotation) as GameObject;
+        this.playerFirstPerson = GameObject.Instantiate(playerFirstPersonPrefab, spawnPoint.position, spawnPoint.parent.rotation);
         //生成玩家 并赋值出生点
         this.playerFirstPerson.SetActive(false);
         //禁用此GameObject，使其所有组件停止工作。

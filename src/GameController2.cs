@@ -59,11 +59,11 @@ public class GameController2 : MonoBehaviour
    Instance = this;
   }
 
-  playerFirstPerson = Instantiate(playerFirstPersonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+  playerFirstPerson = Instantiate(playerFirstPersonPrefab, Vector3.zero, Quaternion.identity);
   playerFirstPerson.SetActive(false);
 
   // The saved "SelectedCarIndex" defaults to 0 and must stay below the length of playerCarPrefab.
-  playerCar = Instantiate(playerCarPrefab[PlayerPrefs.GetInt("SelectedCarIndex", 0)], carSpawnPoint.position, carSpawnPoint.rotation) as GameObject;
+  playerCar = Instantiate(playerCarPrefab[PlayerPrefs.GetInt("SelectedCarIndex", 0)], carSpawnPoint.position, carSpawnPoint.rotation);
   playerCar.SetActive(true);
  }
 
@@ -181,7 +181,7 @@ public class GameController2 : MonoBehaviour
 
  private void ShowFloatingMessage(string _message)
  {
-  GameObject text = Instantiate(floatingMessages, Vector3.zero, Quaternion.identity) as GameObject;
+  GameObject text = Instantiate(floatingMessages, Vector3.zero, Quaternion.identity);
   text.transform.SetParent(messagesGUI.transform, false);
   text.GetComponent<Text>().text = _message;
  }
@@ -189,6 +189,6 @@ public class GameController2 : MonoBehaviour
  public void HideFpsControls(bool hide)
  {
   // Passing true disables the FPS input controller; false enables it.
-  playerFirstPerson.GetComponent<FPSInputController>().enabled = hide ? false : true;
+  playerFirstPerson.GetComponent<FPSInputController>().enabled = !hide;
  }
 }

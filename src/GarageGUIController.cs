@@ -84,10 +84,9 @@ public class GarageGUIController : MonoBehaviour
 
     private IEnumerator ChangeColor(Color clr)
     {
-        var tmpColor = moneyColor;
         moneyTxt.color = clr;
         yield return new WaitForSeconds(1f);
-        moneyTxt.color = tmpColor;
+        moneyTxt.color = moneyColor;
     }
 
     public void LoadingGUI()

@@ -116,7 +116,7 @@ public class SocialInstance : SocialBehaviour {
     {
         if (!Social.localUser.authenticated && !Initialize()) return;
 
-        Social.ShowAchievementsUI(); ;
+        Social.ShowAchievementsUI();
     }
 
     public override void ShowLeaderboard(string board)
