@@ -47,10 +47,10 @@ public class ColorSetting : MonoBehaviour
         {
             // -1 means no saved state, so the Inspector state is kept; 0 means opened. The lock
             // shows for every value except 0, including -1.
-            int csb = PlayerPrefs.GetInt("ColorState_" + carNum + "_" + i, -1);
+            int savedState = PlayerPrefs.GetInt("ColorState_" + carNum + "_" + i, -1);
             if (carColorEntity[i].color_lock)
             {
-                if (csb == 0)
+                if (savedState == 0)
                 {
                     carColorEntity[i].color_lock.SetActive(false);
                 }
@@ -58,8 +58,8 @@ public class ColorSetting : MonoBehaviour
                     carColorEntity[i].color_lock.SetActive(true);
                 
             }
-            if (csb > -1)
-                carColorEntity[i].colorState = (ColorState)csb;
+            if (savedState > -1)
+                carColorEntity[i].colorState = (ColorState)savedState;
             
         }
     }

@@ -6,18 +6,18 @@ public class DisableByTime : MonoBehaviour
 
     public float delay = 5f;
     float time;
-    private WaitForSeconds delay2;
+    private WaitForSeconds wait;
 
     void OnEnable()
     {
         // Runs on every activation, so the countdown restarts and uses the current delay.
-        delay2 = new WaitForSeconds(delay);
+        wait = new WaitForSeconds(delay);
         StartCoroutine(Disable());
     }
 
     IEnumerator Disable()
     {
-        yield return delay2;
+        yield return wait;
         gameObject.SetActive(false);
     }
 }

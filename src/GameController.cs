@@ -281,11 +281,11 @@ public class GameController : MonoBehaviour
     //根据动物查找玩家 传参 玩家
     private void FindPlayerByAnimals(GameObject player)
     {
-        foreach (GameObject mal in this.enemies)
+        foreach (GameObject animal in this.enemies)
         {
-            if (mal)
+            if (animal)
             {
-                mal.SendMessage("FindPlayer", player);
+                animal.SendMessage("FindPlayer", player);
             }
         }
     }

@@ -33,13 +33,13 @@ public class GarageController : MonoBehaviour
         {
             Debug.Log("找到home");
             // 子节点只能根据名字循环查找
-            Transform[] temp =gui.transform.GetComponentsInChildren<Transform>(true);
-            for (int index = 0; index < @temp.Length; index++)
+            Transform[] children =gui.transform.GetComponentsInChildren<Transform>(true);
+            for (int index = 0; index < children.Length; index++)
             {
-                if (@temp[index].name == "ShopIcon")
+                if (children[index].name == "ShopIcon")
                 {
-                    temp[index].gameObject.SetActive(false);
-                    Debug.Log("找到！！！！！！！！！！！！！！！"+@temp[index].name);
+                    children[index].gameObject.SetActive(false);
+                    Debug.Log("找到！！！！！！！！！！！！！！！"+children[index].name);
                 }
 
             }

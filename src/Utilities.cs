@@ -15,10 +15,10 @@ public class Utilities
     public static string Md5Sum(string strToEncrypt)
     {
         strToEncrypt = strToEncrypt + randomString + string.Empty;
-        UTF8Encoding utf81 = new UTF8Encoding();
-        byte[] bytes = utf81.GetBytes(strToEncrypt);
-        MD5CryptoServiceProvider md5CryptoServiceProvider1 = new MD5CryptoServiceProvider();
-        byte[] hash = md5CryptoServiceProvider1.ComputeHash(bytes);
+        UTF8Encoding utf8 = new UTF8Encoding();
+        byte[] bytes = utf8.GetBytes(strToEncrypt);
+        MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+        byte[] hash = md5.ComputeHash(bytes);
         string str = string.Empty;
         for (int index = 0; index < hash.Length; ++index)
           str += Convert.ToString(hash[index], 16).PadLeft(2, '0');

@@ -22,9 +22,9 @@ public class soundPlayer : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Transform man = GameObject.Find("MAIN").transform;
-        count = man.Find("chepointCounter").GetComponent<TextMesh>();
-        award = man.Find("Award").GetComponent<TextMesh>();
+        Transform main = GameObject.Find("MAIN").transform;
+        count = main.Find("chepointCounter").GetComponent<TextMesh>();
+        award = main.Find("Award").GetComponent<TextMesh>();
         try { cpAmount = GameObject.Find("CheckPoints").transform.childCount; }catch {}
 
         count.text = string.Empty;

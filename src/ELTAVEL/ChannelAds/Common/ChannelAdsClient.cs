@@ -15,8 +15,8 @@ namespace ELTAVEL.ChannelAds.Common
         /// </summary>
         public ChannelAdsClient() : base("com.dorvotia.channelAds.IChannelAdsListener")
         {
-            AndroidJavaObject temp = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-            AdsView = new AndroidJavaObject("com.dorvotia.channelAds.ChannelAdsClient", temp, this);
+            AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+            AdsView = new AndroidJavaObject("com.dorvotia.channelAds.ChannelAdsClient", currentActivity, this);
         }
         //预先根据广告的单元Id 不同 创建出 不同的 adView  adView只与广告单元Id 有关
         public void CreateChannelAds(object adUnitId)

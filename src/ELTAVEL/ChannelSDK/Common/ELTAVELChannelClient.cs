@@ -16,8 +16,8 @@ namespace ELTAVEL.ChannelSDK.Common
         {
             // Needs Unity's current activity, so it works only on an Android player once that
             // activity exists.
-            AndroidJavaObject temp = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-            this.channelClient = new AndroidJavaObject("com.dorvotia.channelSDK.Android.ChannelControl", temp, this);
+            AndroidJavaObject currentActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+            this.channelClient = new AndroidJavaObject("com.dorvotia.channelSDK.Android.ChannelControl", currentActivity, this);
         }
     #region SDK回调接口
         /// <summary>
@@ -107,11 +107,11 @@ namespace ELTAVEL.ChannelSDK.Common
         /// </summary>
         public void ConstructItem(ProductInfo product)
         {
-            AndroidJavaObject cc= channelClient.Call<AndroidJavaObject>("ConstructProductInfo", product.getProductID(), 
+            AndroidJavaObject javaProduct = channelClient.Call<AndroidJavaObject>("ConstructProductInfo", product.getProductID(), 
                                                                         product.getProductName(),
                                                                         product.getProductDes(),
                                                                         product.getProductPrice());
-            channelClient.Call("InitiatePurchase", cc);
+            channelClient.Call("InitiatePurchase", javaProduct);
         }
         public void ConstructItem(ProductInfo[] products)
         {
@@ -138,11 +138,11 @@ namespace ELTAVEL.ChannelSDK.Common
         {
             // The four strings go to ConstructProductInfo in this order: ID, name, description,
             // price. The Java parameters must follow the same order.
-            AndroidJavaObject cc = channelClient.Call<AndroidJavaObject>("ConstructProductInfo", product.getProductID(),
+            AndroidJavaObject javaProduct = channelClient.Call<AndroidJavaObject>("ConstructProductInfo", product.getProductID(),
                                              product.getProductName(),
                                              product.getProductDes(),
                                              product.getProductPrice());
-            channelClient.Call("InitiatePurchase", cc);
+            channelClient.Call("InitiatePurchase", javaProduct);
         }
         //恢复购买
         public void CheckPay()
