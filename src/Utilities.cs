@@ -14,7 +14,7 @@ public class Utilities
 	public static string randomString = "YOUR_SALT_HERE";
     public static string Md5Sum(string strToEncrypt)
     {
-        strToEncrypt = strToEncrypt + randomString + string.Empty;
+        strToEncrypt = strToEncrypt + randomString;
         UTF8Encoding utf8 = new UTF8Encoding();
         byte[] bytes = utf8.GetBytes(strToEncrypt);
         MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
